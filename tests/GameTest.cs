@@ -20,12 +20,32 @@ public abstract class GameTest : IDisposable
 	protected GameTest()
 	{
 		Engine.Reset();
+		Levels.Register();
 		PlayerPrefs.path = m_prefs;
 		PlayerPrefs.DeleteAll();
 		NetworkHTTPInterface.isConnectedToServer = true;
 		CultureInfo.CurrentCulture = new CultureInfo("en-US");
 		Console.SetOut(m_output);
 		Console.SetError(TextWriter.Null);
+	}
+
+	/// <summary>Loads the level and runs its first frame.</summary>
+	protected static void Load(string level)
+	{
+		Engine.LoadLevel(level);
+		Engine.Step();
+	}
+
+	/// <summary>Typed commands, as the player gives them to the example.</summary>
+	protected static void Play(params string[] commands)
+	{
+		foreach (string command in commands)
+			Program.Run(command);
+	}
+
+	protected static bool Shown(string name)
+	{
+		return GameObject.Find(name).renderer.enabled;
 	}
 
 	protected string Output
