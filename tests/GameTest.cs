@@ -48,6 +48,21 @@ public abstract class GameTest : IDisposable
 		return GameObject.Find(name).renderer.enabled;
 	}
 
+	protected static UILabel Label(string path)
+	{
+		return (UILabel)Game.GetUIManager().controls[path];
+	}
+
+	protected static string Display(string button)
+	{
+		return GameObject.Find(button).GetComponent<UIButton>().Display.name;
+	}
+
+	protected static string Text(int index)
+	{
+		return Game.GetLocalizationManager().GetString(index);
+	}
+
 	protected string Output
 	{
 		get { return m_output.ToString(); }
