@@ -350,6 +350,7 @@ public class CoreScript : MonoBehaviour
         score = 0;
         missCounter = 0;
         m_spamScore = 0;
+        m_strSpam = null;
 
         animController.InitAnimation();
     }
