@@ -143,8 +143,7 @@ public class _ILocalizedResource_Impl : MonoBehaviour, ILocalizedResource
 	/// </summary>
 	public string encode(string p_str)
 	{
-		// Unlike the other public methods this does not call init, so before any of them runs
-		// m_curLang is still EN.
+		init();
 		TextAsset charmapFile = Resources.Load(RESOURCE_PATH + m_curLang + @"/charmap") as TextAsset;
 		
 		if (charmapFile == null)
