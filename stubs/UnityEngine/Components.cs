@@ -43,11 +43,9 @@ namespace UnityEngine
 	{
 		public Color color = Color.white;
 		public Texture mainTexture;
-		public readonly Shader shader;
 
 		public Material(Shader shader)
 		{
-			this.shader = shader;
 		}
 	}
 

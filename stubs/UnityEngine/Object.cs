@@ -19,9 +19,7 @@ namespace UnityEngine
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
-			GameObject source = original as GameObject;
 			GameObject clone = new GameObject(original.name + "(Clone)");
-			clone.tag = source.tag;
 			clone.transform.position = position;
 			return clone;
 		}
