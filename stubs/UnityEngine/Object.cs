@@ -66,11 +66,6 @@ namespace UnityEngine
 			renderer = AddComponent<Renderer>();
 		}
 
-		public GameObject gameObject
-		{
-			get { return this; }
-		}
-
 		public T AddComponent<T>() where T : Component, new()
 		{
 			return (T)AddComponent(typeof(T));
