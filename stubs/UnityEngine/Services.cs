@@ -89,6 +89,9 @@ namespace UnityEngine
 	/// <summary>Files under Resources/ beside the program, found by their path without extension.</summary>
 	public static class Resources
 	{
+		private static readonly string s_root = Path.Combine(AppContext.BaseDirectory, "Resources");
+		private static readonly string[] s_files = Directory.Exists(s_root) ? Directory.GetFiles(s_root, "*", SearchOption.AllDirectories) : new string[0];
+
 		public static Object Load(string path)
 		{
 			return Load(path, typeof(Object));
@@ -96,11 +99,8 @@ namespace UnityEngine
 
 		public static Object Load(string path, Type systemTypeInstance)
 		{
-			string root = Path.Combine(AppContext.BaseDirectory, "Resources");
-			if (!Directory.Exists(root))
-				return null;
-			foreach (string file in Directory.GetFiles(root, "*", SearchOption.AllDirectories)) {
-				string relative = Path.GetRelativePath(root, file).Replace('\\', '/');
+			foreach (string file in s_files) {
+				string relative = Path.GetRelativePath(s_root, file).Replace('\\', '/');
 				string withoutExtension = relative.Substring(0, relative.Length - Path.GetExtension(relative).Length);
 				if (!string.Equals(withoutExtension, path, StringComparison.OrdinalIgnoreCase))
 					continue;
