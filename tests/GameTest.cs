@@ -48,6 +48,11 @@ public abstract class GameTest : IDisposable
 		return GameObject.Find(name).renderer.enabled;
 	}
 
+	protected static string TextOf(string name)
+	{
+		return GameObject.Find(name).GetComponent<TextMesh>().text;
+	}
+
 	protected static UILabel Label(string path)
 	{
 		return (UILabel)Game.GetUIManager().controls[path];

@@ -10,11 +10,6 @@ public class RoundTests : GameTest
 		get { return GameObject.Find("Weapon").transform.position; }
 	}
 
-	private static string TextOf(string name)
-	{
-		return GameObject.Find(name).GetComponent<TextMesh>().text;
-	}
-
 	private static float Y(string name)
 	{
 		return GameObject.Find(name).transform.position.y;

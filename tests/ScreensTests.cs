@@ -80,13 +80,13 @@ public class ScreensTests : GameTest
 		NetworkManager.GetInstance().Login("player");
 		NetworkManager.GetInstance().AddToLeaderboard("ZED", "90");
 		Load("Leaderboards");
-		Assert.Equal("AMY__ 75 ", GameObject.Find("HighScore1").GetComponent<TextMesh>().text);
-		Assert.Equal("BOB__ 60 ", GameObject.Find("HighScore2").GetComponent<TextMesh>().text);
-		Assert.Equal("MENUE 50 ", GameObject.Find("HighScore3").GetComponent<TextMesh>().text);
+		Assert.Equal("AMY__ 75 ", TextOf("HighScore1"));
+		Assert.Equal("BOB__ 60 ", TextOf("HighScore2"));
+		Assert.Equal("MENUE 50 ", TextOf("HighScore3"));
 
 		Play("tap Btn_Global");
-		Assert.Equal("ZED 90", GameObject.Find("HighScore1").GetComponent<TextMesh>().text);
-		Assert.Equal("MENUE 50", GameObject.Find("HighScore2").GetComponent<TextMesh>().text);
+		Assert.Equal("ZED 90", TextOf("HighScore1"));
+		Assert.Equal("MENUE 50", TextOf("HighScore2"));
 
 		Play("tap Btn_Back");
 		Assert.Equal("MainMenu", Application.loadedLevelName);
