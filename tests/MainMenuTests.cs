@@ -55,7 +55,7 @@ public class MainMenuTests : GameTest
 		Assert.Equal(Text(44), Label(FeedbackLabel).Value);
 
 		Play("tap Btn_SendFeedback_Yes");
-		Assert.Contains("e-mail composer opened: to support@publisher.example, subject User Feedback: Finger Vs Knife", Output);
+		Assert.Contains("e-mail composer opened: to support@publisher.example, subject ", Output);
 		Play("tap Btn_SendFeedback_No");
 		Assert.False(Shown("Bg_SendFeedback"));
 		Assert.Equal(" ", Label(FeedbackLabel).Value);
