@@ -102,7 +102,7 @@ public static class Levels
 		MakeCollider(weapon, 0.5f, 2).isTrigger = true;
 		weapon.AddComponent<WeaponController>();
 		foreach (string name in new[] { "Cottonbud", "Ballpen", "Balisong", "Pencil", "Toothpick", "balisonghandleA", "balisonghandleB" })
-			Make(name, true, 12.5f, 7.5f);
+			Make(name, true, 12.5f, 7.5f).transform.parent = weapon.transform;
 		foreach (string name in new[] { "Fhand_w_anims", "Mhand_w_anims" }) {
 			GameObject hand = Make(name, true, 7, 3);
 			Animation animation = hand.AddComponent<Animation>();

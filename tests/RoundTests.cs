@@ -33,7 +33,7 @@ public class RoundTests : GameTest
 	}
 
 	[Fact]
-	public void RoundStartsWithARandomHandItsBackgroundAndTheChosenWeapon()
+	public void RoundStartsWithARandomHandItsBackgroundAndTheChosenWeaponOnTheSweep()
 	{
 		PlayerPrefs.SetInt("Box_Weapon_BigKnife", 1);
 		Load("ArcadeScene");
@@ -49,6 +49,10 @@ public class RoundTests : GameTest
 		Assert.Equal(1, PlayerPrefs.GetInt("isFirstRun"));
 		Assert.Equal(0, CoreScript.score);
 		Assert.False(Levels.music.mute);
+
+		Play("wait 2");
+		foreach (string model in new[] { "Cottonbud", "Ballpen", "Balisong", "Pencil", "Toothpick" })
+			Assert.Equal(WeaponAt, GameObject.Find(model).transform.position);
 	}
 
 	[Fact]

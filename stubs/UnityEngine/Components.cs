@@ -10,8 +10,32 @@ namespace UnityEngine
 
 	public class Transform : Component
 	{
-		public Vector3 position;
-		public Transform parent;
+		private Vector3 m_position;
+		private Transform m_parent;
+		private readonly List<Transform> m_children = new List<Transform>();
+
+		/// <summary>Moving a transform carries its children along, keeping their places relative to it.</summary>
+		public Vector3 position
+		{
+			get { return m_position; }
+			set
+			{
+				foreach (Transform child in m_children)
+					child.position = new Vector3(value.x + (child.m_position.x - m_position.x), value.y + (child.m_position.y - m_position.y), value.z + (child.m_position.z - m_position.z));
+				m_position = value;
+			}
+		}
+
+		/// <summary>The child keeps its place in the world when it is put under a parent.</summary>
+		public Transform parent
+		{
+			get { return m_parent; }
+			set
+			{
+				m_parent = value;
+				value.m_children.Add(this);
+			}
+		}
 
 		public void Translate(float x, float y, float z, Space relativeTo)
 		{
