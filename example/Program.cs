@@ -68,7 +68,7 @@ public static class Program
 		return !Engine.hasQuit;
 	}
 
-	/// <summary>The level, each shown object with its position and text, the hand's clip and the music.</summary>
+	/// <summary>The level, each shown object with its position, text and picture, the hand's clip and the music.</summary>
 	static void Show()
 	{
 		Console.WriteLine("level " + Application.loadedLevelName);
@@ -92,6 +92,9 @@ public static class Program
 				line += " \"" + label.Value + "\"";
 			if (button != null && button.Display != null)
 				line += " [" + button.Display.name + "]";
+			Material material = go.renderer.material;
+			if (material.mainTexture != null || material.name != null)
+				line += " <" + (material.mainTexture != null ? material.mainTexture.name : material.name) + ">";
 			Console.WriteLine(line);
 		}
 		if (Levels.music)
