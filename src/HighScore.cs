@@ -291,6 +291,7 @@ public class HighScore : MonoBehaviour
 		// since the counter is static.
 		append ++;
 		NetworkManager.GetInstance().Login(GAME_NAME+append);
+		m_leaderBoardConnectCtr = 0;
 		
 		m_nGlobalScore = p_score;
 		m_strGlobalName = p_name;
@@ -299,7 +300,8 @@ public class HighScore : MonoBehaviour
 	
 	private void AddToLeaderBoard()
 	{
-		// Polls every half second; status char 0 of '2' means ready to post, '0' gives up.
+		// Polls every half second; status char 0 of '2' means ready to post, '0' gives up and
+		// queues the score again.
 		if(NetworkManager.GetInstance().GetStatus()[0] == '2')
 		{
 			NetworkManager.GetInstance().AddToLeaderboard(m_strGlobalName, m_nGlobalScore.ToString());
@@ -309,6 +311,8 @@ public class HighScore : MonoBehaviour
 		else if(NetworkManager.GetInstance().GetStatus()[0] == '0')
 		{
 			CancelInvoke("AddToLeaderBoard");
+			AddScoreToBuffer(m_strGlobalName, m_nGlobalScore);
+			m_isReadyToSend = true;
 		}
 	}
 	
@@ -337,10 +341,13 @@ public class HighScore : MonoBehaviour
 		}
 		
 		m_leaderBoardConnectCtr ++;
-		// Stops polling after about 100 ticks, around five seconds at 0.05 s.
+		// Stops polling after about 100 ticks, around five seconds at 0.05 s, and queues the score
+		// again.
 		if(m_leaderBoardConnectCtr > 100)
 		{
 			CancelInvoke("AddToLeaderBoardStatus");
+			AddScoreToBuffer(m_strGlobalName, m_nGlobalScore);
+			m_isReadyToSend = true;
 		}
 	}
 	
@@ -382,7 +389,7 @@ public class HighScore : MonoBehaviour
 				strName = m_strNotSentScores[m_notSentCnt].ToString().Split(' ')[0];
 				AddGlobal(strName, sentScore);
 				// Sends the newest queued score first and blocks further sends until the post is
-				// confirmed.
+				// confirmed or fails.
 				m_notSentCnt --;
 				m_isReadyToSend = false;
 			}

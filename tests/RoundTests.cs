@@ -292,6 +292,15 @@ public class RoundTests : GameTest
 		Play("wait 0.1", "tap Btn_Global");
 		Assert.Equal("AAAAA 59", TextOf("HighScore1"));
 		Assert.Equal(0, PlayerPrefs.GetInt("HighScoreNotSentCnt"));
+
+		// A post whose login is refused goes back into the queue, and the queue goes on.
+		Play("network off");
+		HighScore.Instance.AddGlobal("BBBBB", 70);
+		Play("wait 0.1");
+		Assert.Equal(1, PlayerPrefs.GetInt("HighScoreNotSentCnt"));
+		Play("network on", "wait 0.1", "tap Btn_Global");
+		Assert.Equal("BBBBB 70", TextOf("HighScore1"));
+		Assert.Equal(0, PlayerPrefs.GetInt("HighScoreNotSentCnt"));
 	}
 
 	[Fact]
