@@ -16,6 +16,7 @@ public class AchievementScript	: MonoBehaviour {
 	private float m_sensitivity = 0.007f;
 	private string m_font;
 	private int m_page;
+	private int m_popUpCount;
 	private enum Achievements
 	{
 		NoviceKnifeMan,
@@ -440,9 +441,12 @@ public class AchievementScript	: MonoBehaviour {
 
 	private IEnumerator HideAchievementWin()
 	{
-		// Both backgrounds are hidden after two seconds whichever one was shown, so a second
-		// unlock within that window is cut short by the first coroutine.
+		// Both backgrounds are hidden two seconds after the last pop-up was shown, whichever one
+		// was shown; an earlier pop-up's coroutine leaves a later one up.
+		int popUp = ++m_popUpCount;
 		yield return new WaitForSeconds(2);
+		if(popUp != m_popUpCount)
+			yield break;
 		ClearPopUp();
 		GameObject.Find ("BG_Achievements").renderer.enabled = false;
 		GameObject.Find ("BG_Achievements_Half").renderer.enabled = false;
