@@ -208,47 +208,47 @@ public class AchievementScript	: MonoBehaviour {
 		switch (page) {
 
 		case PAGE_1:
-			ach1 = Game.GetLocalizationManager().GetString(12);
-			ach2 = Game.GetLocalizationManager().GetString(13);
-			ach3 = Game.GetLocalizationManager().GetString(14);
-			ach4 = Game.GetLocalizationManager().GetString(15);
+			ach1 = Game.GetLocalizationManager().GetString(_ILocalizedResource_Impl.TXT_ACH_NOVICE);
+			ach2 = Game.GetLocalizationManager().GetString(_ILocalizedResource_Impl.TXT_ACH_PERFECT);
+			ach3 = Game.GetLocalizationManager().GetString(_ILocalizedResource_Impl.TXT_ACH_ULTIMATE);
+			ach4 = Game.GetLocalizationManager().GetString(_ILocalizedResource_Impl.TXT_ACH_PINKY);
 			
-			// Descriptions sit 10 indices after titles, e.g. title 12 pairs with description 22.
-			ach1_dsc = Game.GetLocalizationManager().GetString(22);
-			ach2_dsc = Game.GetLocalizationManager().GetString(23);
-			ach3_dsc = Game.GetLocalizationManager().GetString(24);
-			ach4_dsc = Game.GetLocalizationManager().GetString(25);
+			// Descriptions sit 10 indices after titles, e.g. TXT_ACH_NOVICE pairs with TXT_UNLOCK1.
+			ach1_dsc = Game.GetLocalizationManager().GetString(_ILocalizedResource_Impl.TXT_UNLOCK1);
+			ach2_dsc = Game.GetLocalizationManager().GetString(_ILocalizedResource_Impl.TXT_UNLOCK2);
+			ach3_dsc = Game.GetLocalizationManager().GetString(_ILocalizedResource_Impl.TXT_UNLOCK3);
+			ach4_dsc = Game.GetLocalizationManager().GetString(_ILocalizedResource_Impl.TXT_UNLOCK4);
 			EnableRenderer("Page_Up", false);
 			EnableRenderer("Page_Down", true);
-			DrawAchievements(1);
+			DrawAchievements(PAGE_1);
 			break;
 		case PAGE_2:
-			ach1 = Game.GetLocalizationManager().GetString(16);
-			ach2 = Game.GetLocalizationManager().GetString(17);
-			ach3 = Game.GetLocalizationManager().GetString(18);
-			ach4 = Game.GetLocalizationManager().GetString(19);
+			ach1 = Game.GetLocalizationManager().GetString(_ILocalizedResource_Impl.TXT_ACH_THUMB);
+			ach2 = Game.GetLocalizationManager().GetString(_ILocalizedResource_Impl.TXT_ACH_INDEX);
+			ach3 = Game.GetLocalizationManager().GetString(_ILocalizedResource_Impl.TXT_ACH_KILLME);
+			ach4 = Game.GetLocalizationManager().GetString(_ILocalizedResource_Impl.TXT_ACH_DEADLY);
 			
-			ach1_dsc = Game.GetLocalizationManager().GetString(26);
-			ach2_dsc = Game.GetLocalizationManager().GetString(27);
-			ach3_dsc = Game.GetLocalizationManager().GetString(28);
-			ach4_dsc = Game.GetLocalizationManager().GetString(29);
+			ach1_dsc = Game.GetLocalizationManager().GetString(_ILocalizedResource_Impl.TXT_UNLOCK5);
+			ach2_dsc = Game.GetLocalizationManager().GetString(_ILocalizedResource_Impl.TXT_UNLOCK6);
+			ach3_dsc = Game.GetLocalizationManager().GetString(_ILocalizedResource_Impl.TXT_UNLOCK7);
+			ach4_dsc = Game.GetLocalizationManager().GetString(_ILocalizedResource_Impl.TXT_UNLOCK8);
 			EnableRenderer("Page_Up", true);
 			EnableRenderer("Page_Down", true);
-			DrawAchievements(2);
+			DrawAchievements(PAGE_2);
 			break;
 		case PAGE_3:
-			ach1 = Game.GetLocalizationManager().GetString(20);
-			ach2 = Game.GetLocalizationManager().GetString(21);
+			ach1 = Game.GetLocalizationManager().GetString(_ILocalizedResource_Impl.TXT_ACH_SKETCH);
+			ach2 = Game.GetLocalizationManager().GetString(_ILocalizedResource_Impl.TXT_ACH_FAST);
 			ach3 = " Lord of Knives ";
 			ach4 = " ";
 			
-			ach1_dsc = Game.GetLocalizationManager().GetString(30);
-			ach2_dsc = Game.GetLocalizationManager().GetString(31);
+			ach1_dsc = Game.GetLocalizationManager().GetString(_ILocalizedResource_Impl.TXT_UNLOCK9);
+			ach2_dsc = Game.GetLocalizationManager().GetString(_ILocalizedResource_Impl.TXT_UNLOCK10);
 			ach3_dsc = " Earn 100 points ";
 			ach4_dsc = " ";
 			EnableRenderer("Page_Up", true);
 			EnableRenderer("Page_Down", false);
-			DrawAchievements(3);
+			DrawAchievements(PAGE_3);
 			break;
 		default:
 			break;
@@ -361,62 +361,62 @@ public class AchievementScript	: MonoBehaviour {
 		{
 		case Achievements.NoviceKnifeMan:
 			PlayerPrefs.SetInt("Novice Knifeman", 1);
-			SetPopUpValue(Game.GetLocalizationManager().GetString(12), "lbl_popup");
+			SetPopUpValue(Game.GetLocalizationManager().GetString(_ILocalizedResource_Impl.TXT_ACH_NOVICE), "lbl_popup");
 			HalfAchievementWin();
 			break;
 		case Achievements.PerfectKnifeMan:
 			PlayerPrefs.SetInt("Perfect Knifeman", 1);
-			SetPopUpValue(Game.GetLocalizationManager().GetString(13), "lbl_popup");
-			SetPopUpValue(Game.GetLocalizationManager().GetString(32), "lbl_popup2");
+			SetPopUpValue(Game.GetLocalizationManager().GetString(_ILocalizedResource_Impl.TXT_ACH_PERFECT), "lbl_popup");
+			SetPopUpValue(Game.GetLocalizationManager().GetString(_ILocalizedResource_Impl.TXT_UNLOCK11), "lbl_popup2");
 			ShowAchievementWin();
 			break;
 		case Achievements.UltimateKnifeMan:
 			PlayerPrefs.SetInt("Ultimate Knifeman", 1);
-			SetPopUpValue(Game.GetLocalizationManager().GetString(14), "lbl_popup");
-			SetPopUpValue(Game.GetLocalizationManager().GetString(33), "lbl_popup2");
+			SetPopUpValue(Game.GetLocalizationManager().GetString(_ILocalizedResource_Impl.TXT_ACH_ULTIMATE), "lbl_popup");
+			SetPopUpValue(Game.GetLocalizationManager().GetString(_ILocalizedResource_Impl.TXT_UNLOCK12), "lbl_popup2");
 			ShowAchievementWin();
 			break;
 		case Achievements.LordOfKnives:
 			PlayerPrefs.SetInt("Lord of Knives", 1);
 			SetPopUpValue(" Lord of Knives ", "lbl_popup");
-			SetPopUpValue(Game.GetLocalizationManager().GetString(34), "lbl_popup2");
+			SetPopUpValue(Game.GetLocalizationManager().GetString(_ILocalizedResource_Impl.TXT_UNLOCK13), "lbl_popup2");
 			ShowAchievementWin();
 			break;
 		case Achievements.PinkySlasher:
 			PlayerPrefs.SetInt("Pinky Slasher", 1);
-			SetPopUpValue(Game.GetLocalizationManager().GetString(15), "lbl_popup");
+			SetPopUpValue(Game.GetLocalizationManager().GetString(_ILocalizedResource_Impl.TXT_ACH_PINKY), "lbl_popup");
 			HalfAchievementWin();
 			break;
 		case Achievements.ThumbSlasher:
 			PlayerPrefs.SetInt("Thumb Slasher", 1);
-			SetPopUpValue(Game.GetLocalizationManager().GetString(16), "lbl_popup");
+			SetPopUpValue(Game.GetLocalizationManager().GetString(_ILocalizedResource_Impl.TXT_ACH_THUMB), "lbl_popup");
 			HalfAchievementWin();
 			break;
 		case Achievements.IndexSlasher:
 			PlayerPrefs.SetInt("Index Slasher", 1);
-			SetPopUpValue(Game.GetLocalizationManager().GetString(17), "lbl_popup");
+			SetPopUpValue(Game.GetLocalizationManager().GetString(_ILocalizedResource_Impl.TXT_ACH_INDEX), "lbl_popup");
 			HalfAchievementWin();
 			break;
 		case Achievements.KillMeSoftly:
 			PlayerPrefs.SetInt("Kill Me Softly", 1);
-			SetPopUpValue(Game.GetLocalizationManager().GetString(18), "lbl_popup");
-			SetPopUpValue(Game.GetLocalizationManager().GetString(35), "lbl_popup2");
+			SetPopUpValue(Game.GetLocalizationManager().GetString(_ILocalizedResource_Impl.TXT_ACH_KILLME), "lbl_popup");
+			SetPopUpValue(Game.GetLocalizationManager().GetString(_ILocalizedResource_Impl.TXT_UNLOCK14), "lbl_popup2");
 			ShowAchievementWin();
 			break;
 		case Achievements.DeadlyCalligrapher:
 			PlayerPrefs.SetInt("Deadly Calligrapher", 1);
-			SetPopUpValue(Game.GetLocalizationManager().GetString(19), "lbl_popup");
-			SetPopUpValue(Game.GetLocalizationManager().GetString(36), "lbl_popup2");
+			SetPopUpValue(Game.GetLocalizationManager().GetString(_ILocalizedResource_Impl.TXT_ACH_DEADLY), "lbl_popup");
+			SetPopUpValue(Game.GetLocalizationManager().GetString(_ILocalizedResource_Impl.TXT_UNLOCK15), "lbl_popup2");
 			ShowAchievementWin();
 			break;
 		case Achievements.SketchKiller:
 			PlayerPrefs.SetInt("Sketch Killer", 1);
-			SetPopUpValue(Game.GetLocalizationManager().GetString(20), "lbl_popup");
+			SetPopUpValue(Game.GetLocalizationManager().GetString(_ILocalizedResource_Impl.TXT_ACH_SKETCH), "lbl_popup");
 			HalfAchievementWin();
 			break;
 		case Achievements.FastFinger:
 			PlayerPrefs.SetInt("Fast Finger", 1);
-			SetPopUpValue(Game.GetLocalizationManager().GetString(21), "lbl_popup");
+			SetPopUpValue(Game.GetLocalizationManager().GetString(_ILocalizedResource_Impl.TXT_ACH_FAST), "lbl_popup");
 			HalfAchievementWin();
 			break;
 		default:

@@ -466,7 +466,7 @@ public class GameManager : MonoBehaviour {
 		// A single space stands for an empty label while the pop-up is hidden; TextLabels copies
 		// it onto the label each frame.
 		if(isGoingToShow){
-			m_msgSendFeedback = Game.GetLocalizationManager().GetString(44);
+			m_msgSendFeedback = Game.GetLocalizationManager().GetString(_ILocalizedResource_Impl.MSG_FEEDBACK);
 		} else {
 			m_msgSendFeedback = " ";
 		}
@@ -493,7 +493,7 @@ public class GameManager : MonoBehaviour {
 		EnableRenderer (m_btnMoreAppsYes, isGoingToShow);
 		
 		if(isGoingToShow){
-			m_msgMoreApps = Game.GetLocalizationManager().GetString(42);
+			m_msgMoreApps = Game.GetLocalizationManager().GetString(_ILocalizedResource_Impl.MSG_FREE_APP);
 		} else {
 			m_msgMoreApps = " ";
 		}
@@ -518,7 +518,7 @@ public class GameManager : MonoBehaviour {
 		EnableRenderer ("FeaturedYes", isGoingToShow);
 		
 		if(isGoingToShow){
-			m_msgMoreApps = Game.GetLocalizationManager().GetString(42);
+			m_msgMoreApps = Game.GetLocalizationManager().GetString(_ILocalizedResource_Impl.MSG_FREE_APP);
 		} else {
 			m_msgMoreApps = " ";
 		}
@@ -544,7 +544,7 @@ public class GameManager : MonoBehaviour {
 		EnableRenderer (m_btnRateAppLater, isGoingToShow);
 		
 		if(isGoingToShow){
-			m_msgRateApp = Game.GetLocalizationManager().GetString(41);
+			m_msgRateApp = Game.GetLocalizationManager().GetString(_ILocalizedResource_Impl.MSG_RATE_APP);
 		} else {
 			m_msgRateApp = " ";
 		}
