@@ -72,7 +72,7 @@ public class AchievementScript	: MonoBehaviour {
 		UIEvent uiEvent = UIManager.GetInstance().getEvent();
 		if (uiEvent != null) {
 			// Assumes every event carries an object[] whose first item names the control.
-			object[] data = uiEvent.param as object[];
+			object[] data = uiEvent.param;
 			switch( data[0].ToString() )
 			{
 			case "Btn_Back_Achievements":

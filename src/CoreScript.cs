@@ -41,7 +41,7 @@ public class CoreScript : MonoBehaviour
 
     private Texture[] bgTextures = new Texture[4];
 
-    static public CoreScript.ScreenState HUDState { get; set; }
+    static public ScreenState HUDState { get; set; }
     static private string m_strSpam;
     private bool isDropdownVisible;
     private bool m_gameStart;
@@ -245,7 +245,7 @@ public class CoreScript : MonoBehaviour
         UIEvent e = UIManager.GetInstance().getEvent();
         if (e != null)
         {
-            object[] data = e.param as object[];
+            object[] data = e.param;
             PlayButtonSfx();
             switch (data[0].ToString())
             {

@@ -273,13 +273,13 @@ public class GameManager : MonoBehaviour {
 		UIEvent currentEvent = UIManager.GetInstance ().getEvent ();
 	
 		if (null != currentEvent) {
-			object[] param = currentEvent.param as object[];
+			object[] param = currentEvent.param;
 				
 			// The click sound plays for every UI event, including names that match no case below.
 			PlayButtonSound ();
 				
 			// param[0] holds the pressed control's name, matched against the constants above. The
-			// cast assumes param is a non-empty object array; anything else throws here.
+			// lookup assumes param is not empty; an empty one throws here.
 			switch (param [0].ToString ()) {
 					
 			case m_btnPlay: // Play Button Handler

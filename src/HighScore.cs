@@ -149,7 +149,7 @@ public class HighScore : MonoBehaviour
 			m_strHighScores[m_nScoreCnt] = p_name+" "+p_score.ToString()+" 0";
 			m_nScoreCnt ++;
 		}
-		else if(m_nScoreCnt == 10 && int.Parse(m_strHighScores[9].ToString().Split(' ')[1]) < p_score)
+		else if(m_nScoreCnt == 10 && int.Parse(m_strHighScores[9].Split(' ')[1]) < p_score)
 		{
 			m_strHighScores[9] = p_name+" "+p_score.ToString()+" 0";
 		}
@@ -189,9 +189,9 @@ public class HighScore : MonoBehaviour
 		{
 			for(int j=0; j<p_nCount-1; j++)
 			{
-				string[] ss1 = p_strValues[j].ToString().Split(' ');
+				string[] ss1 = p_strValues[j].Split(' ');
 				int nLargest = int.Parse(ss1[1]);
-				string[] ss2 = p_strValues[j+1].ToString().Split(' ');
+				string[] ss2 = p_strValues[j+1].Split(' ');
 				int nTemp = int.Parse(ss2[1]);
 
 				if(nLargest < nTemp)
@@ -370,9 +370,9 @@ public class HighScore : MonoBehaviour
 		if(m_strGlobalScores[9] != null || m_strWeeklyScores[9] != null)
 		{
 			if(m_strGlobalScores[9] != null)
-				int.TryParse(m_strGlobalScores[9].ToString().Split(' ')[1], out localScore);
+				int.TryParse(m_strGlobalScores[9].Split(' ')[1], out localScore);
 			if(m_strWeeklyScores[9] != null)
-				int.TryParse(m_strWeeklyScores[9].ToString().Split(' ')[1], out weeklyScore);
+				int.TryParse(m_strWeeklyScores[9].Split(' ')[1], out weeklyScore);
 		}
 		else
 		{
@@ -382,11 +382,11 @@ public class HighScore : MonoBehaviour
 
         if (m_notSentCnt <= 10 && m_isReadyToSend == true)
 		{
-			int.TryParse(m_strNotSentScores[m_notSentCnt].ToString().Split(' ')[1],out sentScore);
-			int.TryParse(m_strNotSentScores[m_notSentCnt].ToString().Split(' ')[1],out sentScore);
+			int.TryParse(m_strNotSentScores[m_notSentCnt].Split(' ')[1],out sentScore);
+			int.TryParse(m_strNotSentScores[m_notSentCnt].Split(' ')[1],out sentScore);
 			if(weeklyScore <= sentScore && localScore <= sentScore)
 			{
-				strName = m_strNotSentScores[m_notSentCnt].ToString().Split(' ')[0];
+				strName = m_strNotSentScores[m_notSentCnt].Split(' ')[0];
 				AddGlobal(strName, sentScore);
 				// Sends the newest queued score first and blocks further sends until the post is
 				// confirmed or fails.
@@ -429,7 +429,7 @@ public class HighScore : MonoBehaviour
 		// An empty tenth slot gives a threshold of 0, so any positive score qualifies.
 		if(m_strHighScores[9] != null)
 		{
-			int.TryParse(m_strHighScores[9].ToString().Split(' ')[1],out final);
+			int.TryParse(m_strHighScores[9].Split(' ')[1],out final);
 		}
 
 		if(p_finalScore > final)

@@ -92,7 +92,7 @@ public class ItemManager : MonoBehaviour
 		UIEvent uiEvent = UIManager.GetInstance().getEvent();
 		if(uiEvent != null)
 		{
-			object[] param = uiEvent.param as object[];
+			object[] param = uiEvent.param;
 			switch (param[0].ToString())
 			{
 				case m_boxWpnBigKnife:

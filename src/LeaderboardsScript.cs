@@ -78,7 +78,7 @@ public class LeaderboardsScript : MonoBehaviour
 		UIEvent uiEvent = UIManager.GetInstance().getEvent();
 		if(uiEvent != null)
 		{
-			object[] param = uiEvent.param as object[];
+			object[] param = uiEvent.param;
 			switch (param[0].ToString())
 			{
 				case "Btn_Local":

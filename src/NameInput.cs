@@ -90,7 +90,7 @@ public class NameInput : MonoBehaviour
 		UIEvent uiEvent = UIManager.GetInstance().getEvent();
 		if(uiEvent != null)
 		{
-			object[] param = uiEvent.param as object[];
+			object[] param = uiEvent.param;
 			switch (param[0].ToString())
 			{
 				case "Btn_Left_Arrow":

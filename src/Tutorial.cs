@@ -27,7 +27,7 @@ public class Tutorial : MonoBehaviour
 		UIEvent uiEvent = UIManager.GetInstance().getEvent();
 		if(uiEvent != null)
 		{
-			object[] param = uiEvent.param as object[];
+			object[] param = uiEvent.param;
 			switch (param[0].ToString())
 			{
 				case "Btn_Arrow_Next":

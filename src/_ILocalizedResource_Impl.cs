@@ -109,7 +109,7 @@ public class _ILocalizedResource_Impl : MonoBehaviour, ILocalizedResource
 	private void SetLanguage()
 	{
 		if (Application.isEditor) {
-			m_curLang = (Languages)Enum.Parse(typeof(Languages), "EN");
+			m_curLang = Languages.EN;
 			return;
 		}
 		string lang = null;	
@@ -125,7 +125,7 @@ public class _ILocalizedResource_Impl : MonoBehaviour, ILocalizedResource
 			m_curLang = (Languages)Enum.Parse(typeof(Languages), lang.ToUpper());
 		}
 		catch {
-			m_curLang = (Languages)Enum.Parse(typeof(Languages), "EN");
+			m_curLang = Languages.EN;
 		}
 	}
 	
