@@ -217,8 +217,7 @@ public class CoreScript : MonoBehaviour
             // The rapid-tap achievement fires when the score is exactly 4 above the score at the
             // last collider change. Taps that skip past that value by other means do not trigger
             // it. A new collider name rebases the count.
-            int l_spamScore = m_spamScore + 4;
-            if (l_spamScore == score)
+            if (m_spamScore + 4 == score)
             {
                 achievement.SetSpamAchievements();
             }

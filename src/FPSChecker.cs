@@ -56,8 +56,7 @@ public class FPSChecker : MonoBehaviour
 
 			if(showFPS)
 			{
-				string format = string.Format("{0:F2} FPS", m_fps);
-				guiText.text  = format;
+				guiText.text = string.Format("{0:F2} FPS", m_fps);
 			}
 
 			if(m_fps < 10)

@@ -221,7 +221,6 @@ public class HighScore : MonoBehaviour
 		{
 			string strScore;
 			int nCnt = 0;
-			int nCnt2 = 0;
 			int nLength = 0;
 
 			strScore = NetworkManager.GetInstance().leaderboardString;
@@ -238,7 +237,6 @@ public class HighScore : MonoBehaviour
 				{
 					m_strGlobalScores[nCnt] = strScore.Split('|')[k+1]+" "+(strScore.Split('|')[k+2]);
 					nCnt ++;
-					nCnt2 += 3;
 				}
 				
 				m_bGlobalSaved = true;
@@ -257,7 +255,6 @@ public class HighScore : MonoBehaviour
 		{
 			string strScore;
 			int nCnt = 0;
-			int nCnt2 = 0;
 			int nLength = 0;
 
 			strScore = NetworkManager.GetInstance().weeklyLeaderboardString;
@@ -272,7 +269,6 @@ public class HighScore : MonoBehaviour
 				{
 					m_strWeeklyScores[nCnt] = strScore.Split('|')[k+1]+" "+(strScore.Split('|')[k+2]);
 					nCnt ++;
-					nCnt2 += 3;
 				}
 				
 				m_bWeeklySaved = true;

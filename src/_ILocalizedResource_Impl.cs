@@ -203,8 +203,7 @@ public class _ILocalizedResource_Impl : MonoBehaviour, ILocalizedResource
 		while (!reader.EndOfStream)
 		{
 			int c = reader.Read();
-			bool flag = c == 1;
-			if (flag == false)
+			if (c != 1)
 			{
 				retStr += char.ConvertFromUtf32(c);
 			}
