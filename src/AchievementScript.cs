@@ -57,7 +57,6 @@ public class AchievementScript	: MonoBehaviour {
 		// Passing " " as the direction hits the fallback branch, which blanks both popup labels in
 		// one call.
 		SetPopUpValue(" ", " "); 
-		SetPopUpValue(" ",  " "); 
 	}
 
 	private void HandleGestureEvent()

@@ -379,7 +379,6 @@ public class HighScore : MonoBehaviour
         if (m_notSentCnt <= 10 && m_isReadyToSend == true)
 		{
 			int.TryParse(m_strNotSentScores[m_notSentCnt].Split(' ')[1],out sentScore);
-			int.TryParse(m_strNotSentScores[m_notSentCnt].Split(' ')[1],out sentScore);
 			if(weeklyScore <= sentScore && localScore <= sentScore)
 			{
 				strName = m_strNotSentScores[m_notSentCnt].Split(' ')[0];
