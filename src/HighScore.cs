@@ -358,7 +358,7 @@ public class HighScore : MonoBehaviour
 	private void SendOfflineScore()
 	{
 		string strName = null;
-		int localScore = 0;
+		int globalScore = 0;
 		int weeklyScore = 0;
 		int sentScore = 0;
 		// Row 9 is the tenth place; a queued score is sent only if it reaches both tenth places,
@@ -366,20 +366,20 @@ public class HighScore : MonoBehaviour
 		if(m_strGlobalScores[9] != null || m_strWeeklyScores[9] != null)
 		{
 			if(m_strGlobalScores[9] != null)
-				int.TryParse(m_strGlobalScores[9].Split(' ')[1], out localScore);
+				int.TryParse(m_strGlobalScores[9].Split(' ')[1], out globalScore);
 			if(m_strWeeklyScores[9] != null)
 				int.TryParse(m_strWeeklyScores[9].Split(' ')[1], out weeklyScore);
 		}
 		else
 		{
-			localScore = 0;
+			globalScore = 0;
 			weeklyScore = 0;
 		}
 
         if (m_notSentCnt <= 10 && m_isReadyToSend == true)
 		{
 			int.TryParse(m_strNotSentScores[m_notSentCnt].Split(' ')[1],out sentScore);
-			if(weeklyScore <= sentScore && localScore <= sentScore)
+			if(weeklyScore <= sentScore && globalScore <= sentScore)
 			{
 				strName = m_strNotSentScores[m_notSentCnt].Split(' ')[0];
 				AddGlobal(strName, sentScore);
