@@ -29,7 +29,7 @@ public class WeaponController : MonoBehaviour
 	/// This is about 1/15 s, so UpdatePosition runs about 15 times a second. InvokeRepeating takes
 	/// the value when called, so a new rate only applies from the next ResumeMotion.
 	/// </summary>
-	float m_repeatRate = 0.0666666666666666636f;
+	float m_repeatRate = 1.0f / 15.0f;
 	
 	bool m_isClockwise;
 	
