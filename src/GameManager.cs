@@ -691,10 +691,10 @@ public class GameManager : MonoBehaviour {
 		}
 
 		//Send Feedback
-		GettUILabel(m_labelSendFeedbackDir).font = m_font;
-		GettUILabel(m_labelSendFeedbackDir).Value = m_msgSendFeedback;
-		GettUILabel(m_labelSendFeedbackDir).alignment = TextAnchor.MiddleCenter;
-		GettUILabel(m_labelSendFeedbackDir).fontColor = Color.cyan;
+		GetUILabel(m_labelSendFeedbackDir).font = m_font;
+		GetUILabel(m_labelSendFeedbackDir).Value = m_msgSendFeedback;
+		GetUILabel(m_labelSendFeedbackDir).alignment = TextAnchor.MiddleCenter;
+		GetUILabel(m_labelSendFeedbackDir).fontColor = Color.cyan;
 		
 		//More Apps
 		if(Game.GetLocalizationManager().GetLanguage() == "EN"){
@@ -703,29 +703,29 @@ public class GameManager : MonoBehaviour {
 			m_font = "ARIALUNI23";
 		} 
 		
-		GettUILabel(m_labelMoreAppsDir).font = m_font;
-		GettUILabel(m_labelMoreAppsDir).Value = m_msgMoreApps;
-		GettUILabel(m_labelMoreAppsDir).alignment = TextAnchor.LowerCenter;
-		GettUILabel(m_labelMoreAppsDir).fontColor = Color.cyan;
+		GetUILabel(m_labelMoreAppsDir).font = m_font;
+		GetUILabel(m_labelMoreAppsDir).Value = m_msgMoreApps;
+		GetUILabel(m_labelMoreAppsDir).alignment = TextAnchor.LowerCenter;
+		GetUILabel(m_labelMoreAppsDir).fontColor = Color.cyan;
 		
 		//Exit
-		GettUILabel(m_labelExitDir).font = m_font;
-		GettUILabel(m_labelExitDir).Value = m_msgExit;
-		GettUILabel(m_labelExitDir).alignment = TextAnchor.LowerCenter;
-		GettUILabel(m_labelExitDir).fontColor = Color.cyan;
+		GetUILabel(m_labelExitDir).font = m_font;
+		GetUILabel(m_labelExitDir).Value = m_msgExit;
+		GetUILabel(m_labelExitDir).alignment = TextAnchor.LowerCenter;
+		GetUILabel(m_labelExitDir).fontColor = Color.cyan;
 		
 		//Rate App
-		GettUILabel(m_labelRateAppDir).font = m_font;
-		GettUILabel(m_labelRateAppDir).Value = m_msgRateApp;
-		GettUILabel(m_labelRateAppDir).alignment = TextAnchor.LowerCenter;
-		GettUILabel(m_labelRateAppDir).fontColor = Color.cyan;
+		GetUILabel(m_labelRateAppDir).font = m_font;
+		GetUILabel(m_labelRateAppDir).Value = m_msgRateApp;
+		GetUILabel(m_labelRateAppDir).alignment = TextAnchor.LowerCenter;
+		GetUILabel(m_labelRateAppDir).fontColor = Color.cyan;
 	}
 	
 	/// <summary>
 	/// Returns null when the control is missing or not a UILabel, and each caller dereferences the
 	/// result directly.
 	/// </summary>
-	private UILabel GettUILabel(string p_dir){
+	private UILabel GetUILabel(string p_dir){
 		return Game.GetUIManager().controls[p_dir] as UILabel;
 	}
 	
