@@ -84,7 +84,7 @@ public class SoundManager : MonoBehaviour
         m_btnAudioSource.panLevel = 0;
         m_btnAudioSource.playOnAwake = false;
 
-        isSFXMute();
+        ApplySFXMute();
     }
 
     private void PlayBGM()
@@ -92,7 +92,7 @@ public class SoundManager : MonoBehaviour
         GetComponent<AudioSource>().mute = false;
     }
 
-    private void isSFXMute()
+    private void ApplySFXMute()
     {
         // Sound effects are muted by the "isBGMMute" key, not a separate effects key.
         if (PlayerPrefs.GetInt("isBGMMute") == 1)
